@@ -1,0 +1,68 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+//ゲーム開始シーンの戻る・の処理を担当
+public class StartManager : MonoBehaviour {
+
+    //フェードインアウトを処理しているオブジェクト
+    [SerializeField]
+    private GameObject obj;
+
+    //表示に使っている↑↓の矢印とBACKボタン
+    [SerializeField]
+    private Image TestImage;
+    [SerializeField]
+    private Image Test2Image;
+    [SerializeField]
+    private Image Test3Image;
+
+    //↑↓矢印とBACKボタンの初期位置の記憶
+    Vector3 obj1;
+    Vector3 obj2;
+    Vector3 obj3;
+
+    // Use this for initialization
+    void Start () {
+
+        // Removes the cover before the starting positions are recorded.
+        obj.GetComponent<ColorFade>().Fadeout();
+        obj1 = TestImage.transform.position;
+        obj2 = Test2Image.transform.position;
+        obj3 = Test3Image.transform.position;
+        // Starts with the arrows shown and the back button parked off-screen.
+        ReturnSet();
+    }
+
+    // Update is called once per frame
+    void Update () {
+    
+    }
+
+    public void OnClick()
+    {
+        obj.GetComponent<ColorFade>().Fadein(1.0f);
+        // x=3000 places the arrows off-screen; the back button returns to its recorded spot.
+        TestImage.transform.position = new Vector3(3000,0,0);
+        Test2Image.transform.position = new Vector3(3000, 0, 0);
+        Test3Image.transform.position = obj3;
+
+    }
+
+    public void buttonjam()
+    {
+
+        Vector3 Bf = transform.position;
+        TestImage.transform.position = Bf;
+
+
+    }
+
+    public void ReturnSet()
+    {
+        TestImage.transform.position = obj1;
+        Test2Image.transform.position = obj2;
+        // Parks the back button off-screen until OnClick shows it.
+        Test3Image.transform.position = new Vector3(3000,0,0);
+    }
+}

@@ -53,9 +53,9 @@ public static class Program
     /// </summary>
     static bool Click(string name, string method)
     {
-        var action = Engine.Find(name)?.GetComponents<MonoBehaviour>().Select(c => (c, m: c.GetType().GetMethod(method, Type.EmptyTypes))).FirstOrDefault(p => p.m != null);
-        if (action?.m == null) return false;
-        Frame(new KeyCode[0], new KeyCode[0], false, () => action.Value.m.Invoke(action.Value.c, null));
+        var script = Engine.Find(name)?.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(method, Type.EmptyTypes) != null);
+        if (script == null) return false;
+        Frame(new KeyCode[0], new KeyCode[0], false, () => script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null));
         return true;
     }
 

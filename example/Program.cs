@@ -7,6 +7,8 @@ using UnityEngine;
 
 public static class Program
 {
+    static readonly KeyCode[] none = new KeyCode[0];
+
     public static void Main(string[] args)
     {
         Scenes.Register();
@@ -19,7 +21,6 @@ public static class Program
     public static void Run(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        var none = new KeyCode[0];
         switch (words.FirstOrDefault())
         {
             case "frames" when words.Length > 1 && int.TryParse(words[1], out var count) && words.Skip(2).All(Enum.GetNames<KeyCode>().Contains):
@@ -55,7 +56,7 @@ public static class Program
     {
         var script = Engine.Find(name)?.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(method, Type.EmptyTypes) != null);
         if (script == null) return false;
-        Frame(new KeyCode[0], new KeyCode[0], false, () => script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null));
+        Frame(none, none, false, () => script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null));
         return true;
     }
 

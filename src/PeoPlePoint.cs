@@ -25,7 +25,7 @@ public class PeoPlePoint : MonoBehaviour
         switch (pattern)
         {
             case 0:
-                transform.position = new Vector3(transform.position.x - XMoveSpeed * Time.deltaTime, YPos + Manager.GetComponent<PlayerMove>().YPosition(transform.position.x), transform.position.z + YPos * 0.01f);
+                transform.position = new Vector3(transform.position.x - XMoveSpeed * Time.deltaTime, YPos + Manager.GetComponent<PlayerMove>().YPosition(transform.position.x), YPos * 0.01f);
                 // The value drops by 20 points a second, so faster pickups score more.
                 Point -= Time.deltaTime * 20;
                 if (transform.position.x < -20)

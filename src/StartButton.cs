@@ -39,10 +39,9 @@ public class StartButton : MonoBehaviour {
         for (int i = 0; i < 30; i++)
         {
             Bf.x -= 5 * Time.deltaTime;
-            // The whole vector Bf, including this object's position, is added each step, not just
-            // the X change.
-            Buttan.transform.position += Bf;
-            Buttan2.transform.position += Bf;
+            // Each step moves the arrows left by its X change alone.
+            Buttan.transform.position += new Vector3(-5 * Time.deltaTime, 0, 0);
+            Buttan2.transform.position += new Vector3(-5 * Time.deltaTime, 0, 0);
         }
         obj.GetComponent<ColorFade>().Fadein(1.0f);
 

@@ -103,11 +103,11 @@ public class GameTests
     }
 
     [Fact]
-    public void TitleStartMovesTheButtonsAwayFadesInAndLoadsMainAfterThreeSeconds()
+    public void TitleStartSlidesTheArrowsLeftFadesInAndLoadsMainAfterThreeSeconds()
     {
         Engine.Load("Title");
         Run("button StartButton StartOnClick\nframes 60");
-        Assert.True(Pos("ArrowUp").y < -20 && Pos("ArrowDown").y < -20);
+        Assert.Equal(new[] { -3.5f, -1f, -3.5f, -2f }, new[] { Pos("ArrowUp").x, Pos("ArrowUp").y, Pos("ArrowDown").x, Pos("ArrowDown").y }.Select(v => MathF.Round(v, 3)));
         Assert.Equal(1f, Colour("Cover").a);
         LoadsBetween(117, 122, "Main");
     }

@@ -32,14 +32,11 @@ public class StartButton : MonoBehaviour {
         //ここでのゲーム開始シーンの処理
         Invoke("TimeS", 3.0f);
 
-        Vector3 Bf = transform.position;
-
         // All 30 steps run in this one call, so the buttons jump in a single frame rather than
         // slide.
         for (int i = 0; i < 30; i++)
         {
-            Bf.x -= 5 * Time.deltaTime;
-            // Each step moves the arrows left by its X change alone.
+            // Each step moves the arrows left by 5 * deltaTime.
             Buttan.transform.position += new Vector3(-5 * Time.deltaTime, 0, 0);
             Buttan2.transform.position += new Vector3(-5 * Time.deltaTime, 0, 0);
         }

@@ -52,8 +52,7 @@ public class StartManager : MonoBehaviour {
     public void buttonjam()
     {
 
-        Vector3 Bf = transform.position;
-        TestImage.transform.position = Bf;
+        TestImage.transform.position = transform.position;
 
 
     }

@@ -31,7 +31,6 @@ public class back : MonoBehaviour {
     {
         // Half-second fade out back to the start view.
         obj.GetComponent<ColorFade>().Fadeout(0.5f);
-        Vector3 Bf = transform.position;
 
         //ゲームスタート画面の戻る処理を命令
         Manager.GetComponent<StartManager>().ReturnSet();

@@ -18,10 +18,10 @@ public class Healt : MonoBehaviour
     public void Startini (int hp)
     {
         MaxHP = hp;
-        if(MaxHP>10)
+        if(MaxHP>HealtSet.Length)
         {
             Debug.Log("HPは10を超えて指定できません");
-            MaxHP = 10;
+            MaxHP = HealtSet.Length;
         }
         HP = MaxHP;
         for(int i=0;i<MaxHP;i++)

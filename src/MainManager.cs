@@ -80,7 +80,7 @@ public class MainManager : MonoBehaviour
         {
             case 5:
                 this.GetComponent<await>().start(2f);
-                FadeObj.GetComponent<ColorFade>().ColorChange(new Color(1f, 1f, 1f, 1f), 2);
+                FadeObj.GetComponent<ColorFade>().ColorChange(Color.white, 2);
                 SceneChange++;
                 break;
             case 6:
@@ -92,7 +92,7 @@ public class MainManager : MonoBehaviour
                 break;
             case 10:
                 this.GetComponent<await>().start(2f);
-                FadeObj.GetComponent<ColorFade>().ColorChange(new Color(0f, 0f, 0f, 1f), 2);
+                FadeObj.GetComponent<ColorFade>().ColorChange(Color.black, 2);
                 SceneChange++;
                 break;
             case 11:
@@ -120,7 +120,7 @@ public class MainManager : MonoBehaviour
                     }
                     else
                     {
-                        Player.GetComponent<ColorFade>().ColorChange(new Color(1f, 1f, 1f, 1f));
+                        Player.GetComponent<ColorFade>().ColorChange(Color.white);
                     }
                 }
                 else
@@ -131,14 +131,14 @@ public class MainManager : MonoBehaviour
                     }
                     else
                     {
-                        Player.GetComponent<ColorFade>().ColorChange(new Color(1f, 1f, 1f, 1f));
+                        Player.GetComponent<ColorFade>().ColorChange(Color.white);
                     }
                 }
 
             }
             else
             {
-                Player.GetComponent<ColorFade>().ColorChange(new Color(1f, 1f, 1f, 1f));
+                Player.GetComponent<ColorFade>().ColorChange(Color.white);
             }
             int key = 0;
             if (Input.GetKey(KeyCode.LeftArrow) || Input.GetKey(KeyCode.A))

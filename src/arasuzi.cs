@@ -21,7 +21,7 @@ public class arasuzi : MonoBehaviour
     {
         // The fade sprite starts fully opaque so the scene opens covered and fades out over 4
         // seconds.
-        Fade.GetComponent<SpriteRenderer>().color = new Color(1,1,1,1);
+        Fade.GetComponent<SpriteRenderer>().color = Color.white;
         Fade.GetComponent<ColorFade>().Fadeout(4f);
         // The intro auto-advances after 15 seconds if no key is pressed.
         this.GetComponent<await>().start(15f);

@@ -11,7 +11,7 @@ public class ColorFade : MonoBehaviour
     /// <summary>
     /// True while a timed fade or colour change is running in Update.
     /// </summary>
-    bool Flag;
+    bool RunningFlag;
 
     Color BeforeColor;
     Color AfterColor;
@@ -24,7 +24,7 @@ public class ColorFade : MonoBehaviour
     }
     public void Fadein()
     {
-        Flag = false;
+        RunningFlag = false;
         render.color = new Color(render.color.r, render.color.g, render.color.b, 1);
     }
     /// <summary>
@@ -46,12 +46,12 @@ public class ColorFade : MonoBehaviour
             FadeinFlag = true;
             BeforeColor = render.color;
             ColorChangeFlag = false;
-            Flag = true;
+            RunningFlag = true;
         }
     }
     public void Fadeout()
     {
-        Flag = false;
+        RunningFlag = false;
         render.color = new Color(render.color.r, render.color.g, render.color.b, 0);
     }
     /// <summary>
@@ -72,7 +72,7 @@ public class ColorFade : MonoBehaviour
             FadeinFlag = false;
             BeforeColor = render.color;
             ColorChangeFlag = false;
-            Flag = true;
+            RunningFlag = true;
         }
     }
     /// <summary>
@@ -80,7 +80,7 @@ public class ColorFade : MonoBehaviour
     /// </summary>
     public void ColorChange(Color c)
     {
-        Flag = false;
+        RunningFlag = false;
         render.color = c;
     }
     public void ColorChange(Color c, float t)
@@ -100,12 +100,12 @@ public class ColorFade : MonoBehaviour
             BeforeColor = render.color;
             AfterColor = c;
             ColorChangeFlag = true;
-            Flag = true;
+            RunningFlag = true;
         }
     }
     void Update()
     {
-        if (Flag)
+        if (RunningFlag)
         {
             NowTime += Time.deltaTime;
             if (ColorChangeFlag)
@@ -114,7 +114,7 @@ public class ColorFade : MonoBehaviour
                 if (NowTime >= MaxTime)
                 {
                     render.color = AfterColor;
-                    Flag = false;
+                    RunningFlag = false;
                 }
                 else
                 {
@@ -134,7 +134,7 @@ public class ColorFade : MonoBehaviour
                     {
                         Fadeout();
                     }
-                    Flag = false;
+                    RunningFlag = false;
                 }
                 else
                 {

@@ -59,7 +59,7 @@ public class MainManager : MonoBehaviour
     /// <summary>
     /// This value is added to SameRandom after each spawn, and it shrinks over time.
     /// </summary>
-    float SameRand = 50;
+    float SameRandomStep = 50;
 
     float SameSpeedOffset;
 
@@ -223,25 +223,25 @@ public class MainManager : MonoBehaviour
         {
 
             SameRandom--;
-            // SameRand drops by 0.5 per second; once below 20 the game switches to fast mode.
-            SameRand -= Time.deltaTime / 2f;
-            if (SameRand < 20)
+            // SameRandomStep drops by 0.5 per second; once below 20 the game switches to fast mode.
+            SameRandomStep -= Time.deltaTime / 2f;
+            if (SameRandomStep < 20)
             {
                 // In fast mode sharks move 50 faster, up to 5 spawn tries run per frame, and
-                // SameRand is 0 so spawns no longer slow down.
+                // SameRandomStep is 0 so spawns no longer slow down.
                 SameSpeedOffset = 50;
-                SameRand = 0;
+                SameRandomStep = 0;
             }
-            int i2 = 1;
+            int spawnTries = 1;
             if (SameSpeedOffset == 50)
             {
-                i2 = 5;
+                spawnTries = 5;
             }
-            for (int i = 0; i < i2; i++)
+            for (int i = 0; i < spawnTries; i++)
             {
                 if (Random.Range(0, SameRandom) < 1)
                 {
-                    SameRandom += Mathf.RoundToInt(SameRand);
+                    SameRandom += Mathf.RoundToInt(SameRandomStep);
                     GameObject obj = Instantiate(Enemy);
                     if (Random.Range(0, 10) < 3)
                     {
@@ -272,7 +272,7 @@ public class MainManager : MonoBehaviour
                 if (Healt <= 0)
                 {
                     // On death fast spawning is forced on and the black fade starts.
-                    SameRand = 0;
+                    SameRandomStep = 0;
                     SceneChange = 10;
                 }
             }

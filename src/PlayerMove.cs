@@ -20,13 +20,13 @@ public class PlayerMove : MonoBehaviour {
     //プレイヤーのｙ軸の関数
     public float YPosition(float OffSet)
     {
-        float Speed = 0;
-        // An empty SinSpeed gives 0/0, which is NaN.
+        float YPos = 0;
+        // An empty SinSpeed leaves YPos at 0.
         for (int i = 0; i < SinSpeed.Length; i++)
         {
-            Speed += Mathf.Sin(SinSpeed[i] * Mathf.Deg2Rad * timer+MoveLoopping/SinSpeed.Length+OffSet/2.5f)/SinSpeed.Length;
+            YPos += Mathf.Sin(SinSpeed[i] * Mathf.Deg2Rad * timer+MoveLoopping/SinSpeed.Length+OffSet/2.5f)/SinSpeed.Length;
         }
-        Speed *= YMoveSize;
-        return Speed;
+        YPos *= YMoveSize;
+        return YPos;
     }
 }

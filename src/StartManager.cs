@@ -18,18 +18,18 @@ public class StartManager : MonoBehaviour {
     private Image Test3Image;
 
     //↑↓矢印とBACKボタンの初期位置の記憶
-    Vector3 obj1;
-    Vector3 obj2;
-    Vector3 obj3;
+    Vector3 TestImageStart;
+    Vector3 Test2ImageStart;
+    Vector3 Test3ImageStart;
 
     // Use this for initialization
     void Start () {
 
         // Removes the cover before the starting positions are recorded.
         obj.GetComponent<ColorFade>().Fadeout();
-        obj1 = TestImage.transform.position;
-        obj2 = Test2Image.transform.position;
-        obj3 = Test3Image.transform.position;
+        TestImageStart = TestImage.transform.position;
+        Test2ImageStart = Test2Image.transform.position;
+        Test3ImageStart = Test3Image.transform.position;
         // Starts with the arrows shown and the back button parked off-screen.
         ReturnSet();
     }
@@ -45,7 +45,7 @@ public class StartManager : MonoBehaviour {
         // x=3000 places the arrows off-screen; the back button returns to its recorded spot.
         TestImage.transform.position = new Vector3(3000,0,0);
         Test2Image.transform.position = new Vector3(3000, 0, 0);
-        Test3Image.transform.position = obj3;
+        Test3Image.transform.position = Test3ImageStart;
 
     }
 
@@ -59,8 +59,8 @@ public class StartManager : MonoBehaviour {
 
     public void ReturnSet()
     {
-        TestImage.transform.position = obj1;
-        Test2Image.transform.position = obj2;
+        TestImage.transform.position = TestImageStart;
+        Test2Image.transform.position = Test2ImageStart;
         // Parks the back button off-screen until OnClick shows it.
         Test3Image.transform.position = new Vector3(3000,0,0);
     }

@@ -6,25 +6,25 @@ public class @await : MonoBehaviour {
     /// <summary>
     /// Starts true, so await_finish reports done before start is ever called.
     /// </summary>
-    private bool flag = true;
+    private bool finished = true;
 
     public @await () {
     }
     public void start (float time) {
         cnt = time;
-        flag = false;
+        finished = false;
     }
 
     void Update () {
-        if (!flag) {
+        if (!finished) {
            cnt-= Time.deltaTime;
            if (cnt<=0f) {
                 cnt = 0f;
-                flag = true;
+                finished = true;
            }
         }
     }
     public bool await_finish() {
-     return flag;
+     return finished;
     }
 }

@@ -103,7 +103,7 @@ public class GameTests
     }
 
     [Fact]
-    public void TitleStartSlidesTheArrowsLeftFadesInAndLoadsMainAfterThreeSeconds()
+    public void TitleStartMovesTheArrowsLeftFadesInAndLoadsMainAfterThreeSeconds()
     {
         Engine.Load("Title");
         Run("button StartButton StartOnClick\nframes 60");
